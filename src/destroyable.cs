@@ -70,11 +70,11 @@ public class destroyable : MonoBehaviour {
 			//setterscript
 			parent.transform.GetComponent<MeshRenderer>().enabled = false;
 			parent.transform.GetComponent<BoxCollider>().enabled = false;
-		}
 		// A respawnAfter of zero or less leaves the object hidden.
 		if(respawnAfter > 0){
 
 			StartCoroutine(WaitForSecond(respawnAfter));
+		}
 		}
 	}
 	void OnTriggerExit(Collider other){
