@@ -21,6 +21,25 @@ public abstract class Play {
 		for (int i = 0; i < frames; i++) Host.Step();
 	}
 
+	protected static playerMovement pm { get { return player.GetComponent<playerMovement>(); } }
+
+	protected static T Find<T> (string name) where T : Component {
+		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	/// <summary>Walks until the player's x passes the given x.</summary>
+	protected static void WalkTo (float x) {
+		float way = x > player.transform.position.x ? 1 : -1;
+		for (int i = 0; i < 600 && (x - player.transform.position.x) * way > 0; i++) Run(1, "Horizontal=" + way);
+	}
+
+	/// <summary>Walks into the part at x, presses Up (torso) or Down (legs) and waits out the lock.</summary>
+	protected static void Attach (float x, int vertical) {
+		WalkTo(x - 0.5f * (x > player.transform.position.x ? 1 : -1));
+		Run(1, "Vertical=" + vertical);
+		Run(35);
+	}
+
 	protected static Vector2 Offset (Component sprite) {
 		return sprite.renderer.material.GetTextureOffset("_MainTex");
 	}

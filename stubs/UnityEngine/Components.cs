@@ -123,8 +123,6 @@ namespace UnityEngine {
 
 		public void Stop () {
 			playing = false;
-			time = 0;
-			timeSamples = 0;
 		}
 	}
 

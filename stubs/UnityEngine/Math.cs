@@ -9,6 +9,17 @@ namespace UnityEngine {
 			this.y = y;
 		}
 
+		public static bool operator == (Vector2 a, Vector2 b) { return (a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) < 1e-10f; }
+		public static bool operator != (Vector2 a, Vector2 b) { return !(a == b); }
+
+		public override bool Equals (object other) {
+			return other is Vector2 v && this == v;
+		}
+
+		public override int GetHashCode () {
+			return x.GetHashCode() ^ y.GetHashCode() << 2;
+		}
+
 		public override string ToString () {
 			return "(" + x.ToString("0.###") + ", " + y.ToString("0.###") + ")";
 		}
