@@ -27,10 +27,14 @@ public abstract class Play {
 		return GameObject.Find(name).GetComponent<T>();
 	}
 
-	/// <summary>Walks until the player's x passes the given x.</summary>
+	/// <summary>Walks until the player's x passes the given x, or until the player is put back.</summary>
 	protected static void WalkTo (float x) {
 		float way = x > player.transform.position.x ? 1 : -1;
-		for (int i = 0; i < 600 && (x - player.transform.position.x) * way > 0; i++) Run(1, "Horizontal=" + way);
+		for (int i = 0; i < 600 && (x - player.transform.position.x) * way > 0; i++) {
+			float before = player.transform.position.x;
+			Run(1, "Horizontal=" + way);
+			if ((player.transform.position.x - before) * way < -0.5f) return;
+		}
 	}
 
 	/// <summary>Walks into the part at x, presses Up (torso) or Down (legs) and waits out the lock.</summary>

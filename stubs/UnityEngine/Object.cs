@@ -73,6 +73,7 @@ namespace UnityEngine {
 					}
 				}
 			}
+			copy.name = source.name + "(Clone)";
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			if (original is GameObject) return copy;
