@@ -31,7 +31,7 @@ public class FadeText : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(fadeMode.Equals(FadeMode.None) && !isFading) {
-			StartCoroutine("fade");
+			StartCoroutine("printMemberAndTitle");
 		}
 	}
 	

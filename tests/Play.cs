@@ -44,6 +44,15 @@ public abstract class Play {
 		Run(35);
 	}
 
+	protected static void Click (string text) {
+		Host.click = text;
+		Run(1);
+	}
+
+	protected static string Drawn () {
+		return string.Join(", ", Host.drawn);
+	}
+
 	protected static Vector2 Offset (Component sprite) {
 		return sprite.renderer.material.GetTextureOffset("_MainTex");
 	}
