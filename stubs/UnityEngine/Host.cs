@@ -78,7 +78,7 @@ namespace UnityEngine {
 			Input.held = new HashSet<string>(nextHeld);
 			Input.axes = new Dictionary<string, float>(nextAxes);
 
-			List<MonoBehaviour> awoken = new List<MonoBehaviour>();
+			pendingAwake.RemoveAll(b => b.destroyed);
 			for (List<MonoBehaviour> ready; (ready = pendingAwake.FindAll(b => b.gameObject.activeInHierarchy)).Count > 0; ) {
 				foreach (MonoBehaviour b in ready) {
 					pendingAwake.Remove(b);
@@ -96,7 +96,7 @@ namespace UnityEngine {
 				if (b.started && b.enabled && b.gameObject.activeInHierarchy) call(b, "Update");
 			}
 			foreach (Coroutine c in routines.ToArray()) {
-				if (c.stopped || !routines.Contains(c)) continue;
+				if (c.stopped) continue;
 				if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) routines.Remove(c);
 				else if (c.due() && !c.step()) routines.Remove(c);
 			}

@@ -86,25 +86,18 @@ namespace UnityEngine {
 		internal bool selfActive = true;
 		public string tag = "Untagged";
 
-		public GameObject () : this("New Game Object") {
-		}
-
 		public GameObject (string name) {
 			this.name = name;
 			Host.objects.Add(this);
 			add(new Transform());
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return (Transform)components[0]; } }
 		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy {
 			get { return selfActive && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-		public bool active {
-			get { return activeInHierarchy; }
-			set { SetActive(value); }
-		}
+		public bool active { get { return activeInHierarchy; } }
 
 		public void SetActive (bool value) {
 			selfActive = value;
@@ -230,11 +223,7 @@ namespace UnityEngine {
 			get { return owner.name; }
 			set { owner.name = value; }
 		}
-		public string tag { get { return owner.tag; } }
-		public bool active {
-			get { return owner.active; }
-			set { owner.active = value; }
-		}
+		public bool active { get { return owner.active; } }
 
 		public Animation animation { get { return owner.animation; } }
 		public AudioSource audio { get { return owner.audio; } }

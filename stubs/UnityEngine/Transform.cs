@@ -32,8 +32,6 @@ namespace UnityEngine {
 			get { return parentTransform == null ? this : parentTransform.root; }
 		}
 
-		public int childCount { get { return children.Count; } }
-
 		public Vector3 position {
 			get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
 			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
