@@ -1,6 +1,6 @@
 // The host surface of the stand-in engine: what Unity's player does around the scripts. It loads
 // scenes through the host's builder, takes held input and steps frames (Awake, Start, trigger
-// messages, Update, coroutines, OnGUI, then a requested level).
+// messages, Update, coroutines, OnGUI for a click and then for the repaint, then a requested level).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -100,15 +100,21 @@ namespace UnityEngine {
 				if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) routines.Remove(c);
 				else if (c.due() && !c.step()) routines.Remove(c);
 			}
-			drawn.Clear();
-			foreach (MonoBehaviour b in live()) {
-				if (b.started && b.enabled && b.gameObject.activeInHierarchy) call(b, "OnGUI");
-			}
+			if (click != null) gui();
 			click = null;
+			gui();
 			if (pendingLevel >= 0) {
 				int next = pendingLevel;
 				pendingLevel = -1;
 				Load(next);
+			}
+		}
+
+		/// <summary>One OnGUI pass: a click's event pass, or the repaint pass that is recorded.</summary>
+		static void gui () {
+			drawn.Clear();
+			foreach (MonoBehaviour b in live()) {
+				if (b.started && b.enabled && b.gameObject.activeInHierarchy) call(b, "OnGUI");
 			}
 		}
 
