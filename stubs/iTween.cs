@@ -14,7 +14,7 @@ public class iTween : MonoBehaviour {
 	Vector3 from, to;
 	bool[] axes = { true, true, true };
 	float time = 1, delay, elapsed;
-	string easetype = "easeOutExpo";
+	string easetype = "linear";
 	LoopType loopType = LoopType.none;
 	string onupdate, oncomplete;
 	bool begun;
