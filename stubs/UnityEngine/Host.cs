@@ -30,16 +30,11 @@ namespace UnityEngine {
 		public static List<string> drawn = new List<string>();
 
 		public static void Reset () {
-			foreach (GameObject go in objects.ToArray()) go.destroy();
-			behaviours.Clear();
-			pendingAwake.Clear();
-			routines.Clear();
-			touching.Clear();
+			unload();
 			Input.held.Clear();
 			Input.axes.Clear();
 			nextHeld.Clear();
 			nextAxes.Clear();
-			drawn.Clear();
 			now = delta = 0;
 			frame = level = 0;
 			pendingLevel = -1;
@@ -48,14 +43,18 @@ namespace UnityEngine {
 		}
 
 		public static void Load (int index) {
+			unload();
+			level = index;
+			builder(index);
+		}
+
+		static void unload () {
 			foreach (GameObject go in objects.ToArray()) go.destroy();
-			behaviours.RemoveAll(b => b.destroyed);
+			behaviours.Clear();
 			pendingAwake.Clear();
 			routines.Clear();
 			touching.Clear();
 			drawn.Clear();
-			level = index;
-			builder(index);
 		}
 
 		/// <summary>What is held in the next step: "Name=value" for an axis, else a button or key name.</summary>
