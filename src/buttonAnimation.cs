@@ -21,6 +21,7 @@ public class buttonAnimation : MonoBehaviour {
         target.animation.PlayQueued("button_down", QueueMode.PlayNow);
     }
     void OnTriggerExit(Collider other) {
+        if (other.isTrigger)return;
         --inside;
         // The button rises only once nothing is counted on it.
         if (inside < 1) {

@@ -254,12 +254,16 @@ public class LevelTests : Play {
 		Animation press = Far("Press").AddComponent<Animation>(), door = Far("Door").AddComponent<Animation>();
 		buttonAnimation button = Zone("Button", 22.5f).AddComponent<buttonAnimation>();
 		button.target = press.gameObject;
-		Zone("Probe", 22.5f);
+		GameObject probe = Zone("Probe", 22.5f);
 		Zone("Plate", 24.5f).AddComponent<doorButton>().target = door.gameObject;
 		Run(2);
 		Assert.Equal(0, button.inside);
 		Assert.False(press.isPlaying);
 		WalkTo(22.2f);
+		Assert.Equal(1, button.inside);
+		Assert.True(press.IsPlaying("button_down"));
+		probe.transform.position = new Vector3(60, 0.5f, 0);
+		Run(1);
 		Assert.Equal(1, button.inside);
 		Assert.True(press.IsPlaying("button_down"));
 		WalkTo(23.8f);
