@@ -11,7 +11,7 @@ public class cameraFadeOutTest : MonoBehaviour {
 	public void FadeOut(){
 		iTween.CameraFadeAdd();
 		// The overlay starts fully red and clears in 0.5 seconds.
-		iTween.CameraTexture(Color.red);
+		iTween.CameraFadeSwap(iTween.CameraTexture(Color.red));
 		iTween.CameraFadeFrom(iTween.Hash("amount",1,"time",0.5f,"delay",0.0f,"easetype"
 		                                  ,"linear"));
 	}

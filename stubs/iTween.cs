@@ -66,10 +66,16 @@ public class iTween : MonoBehaviour {
 	}
 
 	public static Texture2D CameraTexture (Color color) {
+		Texture2D texture = new Texture2D(1, 1);
+		texture.SetPixel(0, 0, color);
+		return texture;
+	}
+
+	public static void CameraFadeSwap (Texture2D texture) {
 		Material overlay = cameraFade.renderer.material;
+		Color color = texture.GetPixel(0, 0);
 		color.a = overlay.GetColor("_Color").a;
 		overlay.SetColor("_Color", color);
-		return new Texture2D(1, 1);
 	}
 
 	public static void CameraFadeFrom (Hashtable args) {

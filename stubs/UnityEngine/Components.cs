@@ -46,8 +46,16 @@ namespace UnityEngine {
 	}
 
 	public class Texture2D : Texture {
+		Color[] pixels;
+		int width;
+
 		public Texture2D (int width, int height) {
+			this.width = width;
+			pixels = new Color[width * height];
 		}
+
+		public void SetPixel (int x, int y, Color color) { pixels[y * width + x] = color; }
+		public Color GetPixel (int x, int y) { return pixels[y * width + x]; }
 	}
 
 	public class GUISkin : Object {
