@@ -170,6 +170,9 @@ public class PlayerTests : Play {
 		Level();
 		Run(1);
 		GameObject wall = GameObject.Find("Wall");
+		player.transform.position = new Vector3(15.5f, 0.5f, 0);
+		Run(91);
+		Assert.True(wall.renderer.enabled);
 		GameObject.Find("Crate").transform.position = new Vector3(15.5f, 0.5f, 0);
 		Run(1);
 		Assert.False(wall.renderer.enabled);
