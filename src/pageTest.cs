@@ -7,6 +7,8 @@ public class pageTest : MonoBehaviour {
     public int pageCount = 3;
     public int currentPage;
     private bool pause = false;
+    private int flipTarget;
+    private bool flipping = false;
 
     public bool flipPause = false;
     private float turnTime = 1f;
@@ -83,20 +85,23 @@ public class pageTest : MonoBehaviour {
 
     /// <summary>
     /// Steps one page every 0.32s with 0.2s turns; flipPause locks arrow input until 1s after the
-    /// last step.
+    /// last step. A flip already running takes a new target instead of flipping against it.
     /// </summary>
     IEnumerator flipTrough(int target_page) {
+        flipTarget = target_page;
+        if (flipping) yield break;
+        flipping = true;
         flipPause = true;
         float org_turnTime = turnTime;
         // turnFrw and turnBwrd read turnTime when called, so fast flips use 0.2s.
         turnTime = 0.2f;
-        while (target_page != currentPage) {
-            if (target_page > currentPage) {
+        while (flipTarget != currentPage) {
+            if (flipTarget > currentPage) {
                 Debug.Log("käänty");
                 turnFrw();
                 currentPage++;
             }
-            if (target_page < currentPage) {
+            if (flipTarget < currentPage) {
                 turnBwrd();
                 currentPage--;
             }
@@ -107,6 +112,8 @@ public class pageTest : MonoBehaviour {
         yield return new WaitForSeconds(1);
         turnTime = org_turnTime;
         flipPause = false;
+        flipping = false;
+        if (flipTarget != currentPage) startFlipping(flipTarget);
     }
 
     IEnumerator waitFlipPause() {

@@ -67,11 +67,13 @@ public class MenuTests : Play {
 		Run(1, "Horizontal=-1");
 		Assert.Equal(2, stack.currentPage);
 		stack.goToPage(9);
+		stack.goToPage(3);
+		Run(5);
 		stack.goToPage(0);
 		Assert.True(stack.flipPause);
 		Run(40, "Horizontal=1");
 		Assert.Equal(0, stack.currentPage);
-		Run(10);
+		Run(30);
 		Assert.False(stack.flipPause);
 
 		PageBehaviour page = new GameObject("Page").AddComponent<PageBehaviour>();
