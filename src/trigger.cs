@@ -33,8 +33,8 @@ public class trigger : MonoBehaviour
 	
 	void ActivateTrigger(Collider activator)
 	{
-		// Also runs every physics step from OnTriggerStay. Without repeatTrigger it acts only on
-		// the call that reaches exactly 0; later calls go negative and never act again.
+		// Repeating triggers also run it every physics step from OnTriggerStay. Without
+		// repeatTrigger it acts only on the entry that brings the count to exactly 0.
 		triggerCount--;
 		
 		if (triggerCount == 0 || repeatTrigger)
@@ -153,12 +153,12 @@ public class trigger : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Calls ActivateTrigger each physics step while inside, so Jump and the count are hit
-	/// repeatedly.
+	/// A repeating trigger calls ActivateTrigger each physics step while inside, so Jump is hit
+	/// repeatedly; one-shot triggers count entries only.
 	/// </summary>
 	void OnTriggerStay(Collider other)
 	{
-		ActivateTrigger(other);
+		if (repeatTrigger) ActivateTrigger(other);
 	}
 	
 

@@ -131,7 +131,7 @@ public class LevelTests : Play {
 
 	[Fact]
 	public void J15_ActivateDeactivateEnableAnimateWithSourceAndCount () {
-		GameObject lamp = Far("Lamp", false), door = Far("Door"), gated = Far("Gated", false), counted = Far("Counted", false), never = Far("Never", false);
+		GameObject lamp = Far("Lamp", false), door = Far("Door"), gated = Far("Gated", false), counted = Far("Counted", false);
 		Light bulb = Far("Bulb").AddComponent<Light>();
 		bulb.enabled = false;
 		Animation gate = Far("Gate").AddComponent<Animation>();
@@ -140,8 +140,7 @@ public class LevelTests : Play {
 		Trigger(26.5f, trigger.Mode.Enable, bulb);
 		Trigger(28.5f, trigger.Mode.Animate, gate.gameObject);
 		Trigger(30.5f, trigger.Mode.Activate, gated).source = lamp;
-		Trigger(32.5f, trigger.Mode.Activate, counted).triggerCount = 5;
-		Trigger(34.5f, trigger.Mode.Activate, never).triggerCount = 100;
+		Trigger(32.5f, trigger.Mode.Activate, counted).triggerCount = 2;
 		Run(1);
 		WalkTo(22.2f);
 		Assert.True(lamp.activeSelf);
@@ -151,14 +150,16 @@ public class LevelTests : Play {
 		Assert.True(bulb.enabled);
 		Assert.True(gate.isPlaying);
 		Assert.False(gated.activeSelf);
+		Assert.False(counted.activeSelf);
+		Scenes.Make("Rock", 32.5f, 0.5f).AddComponent<BoxCollider>();
+		Run(1);
 		Assert.True(counted.activeSelf);
-		Assert.False(never.activeSelf);
 	}
 
 	[Fact]
 	public void J15_StayOnReverseStayOnCheckpointAndJump () {
 		GameObject shown = Far("Shown", false), hidden = Far("Hidden");
-		Trigger(22.5f, trigger.Mode.StayOn, shown).repeatTrigger = true;
+		Trigger(22.5f, trigger.Mode.StayOn, shown);
 		Trigger(24.5f, trigger.Mode.ReverseStayOn, hidden).repeatTrigger = true;
 		Trigger(26.5f, trigger.Mode.Checkpoint, null);
 		Trigger(28.5f, trigger.Mode.Jump, null);
