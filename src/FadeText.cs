@@ -20,7 +20,7 @@ public class FadeText : MonoBehaviour {
 	public Color color;
 
 	void Awake() {
-		color.a = 255;
+		color.a = 1;
 		transform.GetComponent<MeshRenderer>().material.SetColor("_Color", color);
 	}
 	// Use this for initialization
@@ -30,7 +30,7 @@ public class FadeText : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(fadeMode.Equals(FadeMode.None) && !isFading) {
+		if(!fadeMode.Equals(FadeMode.None) && !isFading) {
 			StartCoroutine("printMemberAndTitle");
 		}
 	}
@@ -67,7 +67,7 @@ public class FadeText : MonoBehaviour {
 	
 	/// <summary>
 	/// Steps alpha down by fadingSpeed each call and wraps back to 255 below zero. With 16, 255
-	/// goes 239, 223 ... 15, then -1 wraps to 255.
+	/// goes 239, 223 ... 15, then -1 wraps to 255. The colour takes it on Unity's 0..1 scale.
 	/// </summary>
 	private void fade() {
 		currentAlpha -= fadingSpeed;
@@ -75,7 +75,7 @@ public class FadeText : MonoBehaviour {
 		if(currentAlpha < 0) {
 			currentAlpha = 255;
 		}
-		color.a = currentAlpha;
+		color.a = currentAlpha / 255;
 		transform.GetComponent<MeshRenderer>().material.SetColor("_Color", color);
 	}
 	

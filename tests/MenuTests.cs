@@ -143,19 +143,17 @@ public class MenuTests : Play {
 		tinted.AddComponent<TextColor>().color = Color.red;
 		GameObject faded = new GameObject("Fading");
 		faded.AddComponent<MeshRenderer>();
-		faded.AddComponent<FadeText>();
+		faded.AddComponent<FadeText>().fadeMode = FadeText.FadeMode.FadeOut;
 		GameObject still = new GameObject("Still");
 		still.AddComponent<MeshRenderer>();
-		still.AddComponent<FadeText>().fadeMode = FadeText.FadeMode.FadeOut;
+		still.AddComponent<FadeText>();
 		Run(1);
 		Assert.Equal(Color.red.ToString(), tinted.renderer.material.GetColor("_Color").ToString());
-		Assert.Equal(255, faded.renderer.material.GetColor("_Color").a);
 		for (int step = 1; step <= 15; step++) {
+			Assert.Equal((255 - 16 * step) / 255f, faded.renderer.material.GetColor("_Color").a);
 			Run(16);
-			Assert.Equal(255 - 16 * step, faded.renderer.material.GetColor("_Color").a);
 		}
-		Run(16);
-		Assert.Equal(255, faded.renderer.material.GetColor("_Color").a);
-		Assert.Equal(255, still.renderer.material.GetColor("_Color").a);
+		Assert.Equal(1, faded.renderer.material.GetColor("_Color").a);
+		Assert.Equal(1, still.renderer.material.GetColor("_Color").a);
 	}
 }
