@@ -66,7 +66,7 @@ public class flatDeath : MonoBehaviour {
         foreach (Transform plane in planes)
         {
             orginalPositions.Add(plane.localPosition);
-            orginalRotations.Add(plane.rotation);
+            orginalRotations.Add(plane.localRotation);
             originalTransforms.Add(plane.transform.parent);
         }
         

@@ -70,7 +70,7 @@ public class floatDeath : MonoBehaviour
         foreach (Transform plane in planes)
         {
             orginalPositions.Add(plane.localPosition);
-            orginalRotations.Add(plane.rotation);
+            orginalRotations.Add(plane.localRotation);
             originalTransforms.Add(plane.transform.parent);
         }
 

@@ -102,7 +102,8 @@ public class LevelTests : Play {
 		floatKiller killer = Zone("Float", 22.5f).AddComponent<floatKiller>();
 		killer.pl = player;
 		Transform head = player.transform.Find("PlayerPlane"), cords = player.transform.Find("Cords");
-		WalkTo(21.6f);
+		player.transform.position = new Vector3(21.6f, 0.5f, 0);
+		player.transform.rotation = Quaternion.Euler(0, 30, 0);
 		Run(30);
 		Assert.Null(head.parent);
 		Assert.Null(cords.parent);
@@ -113,6 +114,7 @@ public class LevelTests : Play {
 		Assert.Equal(player.transform, head.parent);
 		Assert.Equal(new Vector3(0, -0.5f, 0), cords.localPosition);
 		Assert.Equal(0.1f, head.localScale.x);
+		Assert.Equal(Quaternion.identity, head.localRotation);
 		Assert.Equal(2, pm.lives);
 	}
 
