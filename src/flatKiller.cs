@@ -31,7 +31,7 @@ public class flatKiller : MonoBehaviour {
     {
         if (pl.transform.FindChild("PlayerPlane") != null)
         {
-            StartCoroutine(delayKill(3.0f));
+            StartCoroutine(delayKill(time));
         }
     }
     /// <summary>

@@ -87,8 +87,9 @@ public class LevelTests : Play {
 		Assert.False(player.transform.Find("Glow").light.enabled);
 		Run(10, "Horizontal=-1");
 		Run(10, "Horizontal=1");
-		Run(69);
+		Run(12);
 		Near(21.6f + 4, head.position.x);
+		Run(57);
 		Assert.Null(head.parent);
 		Run(3);
 		Assert.Equal(player.transform, head.parent);
