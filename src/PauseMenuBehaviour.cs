@@ -66,10 +66,11 @@ public class PauseMenuBehaviour : MonoBehaviour {
 	//showing the levelname when loaded, but letting loading take some time first
 	IEnumerator WaitForSecond(){
 	    // initialize has already set InGame. This overrides it for one second so only the level
-	    // name draws, then the lives display returns.
+	    // name draws, then the lives display returns unless Pause left that state meanwhile.
 	    currentState = InGameState.ShowLevelName;
 		yield return new WaitForSeconds(1);
-		currentState = InGameState.InGame;
+		if(currentState == InGameState.ShowLevelName)
+			currentState = InGameState.InGame;
 
 	}
 	//initializes the pause menu
@@ -125,8 +126,9 @@ public class PauseMenuBehaviour : MonoBehaviour {
 			LIFE_LABEL = playerMove.lives + 0.5f + "x ";
 		}
 		
-		// changeState sends any state other than InGame to InGame, so Pause also resumes from
-		// Settings or QuitConfirmation. settingsPage then hides the controls page.
+		// changeState pauses from InGame or the level name and sends any other state to InGame,
+		// so Pause also resumes from Settings or QuitConfirmation. settingsPage then hides the
+		// controls page.
 		if(Input.GetButtonDown("Pause")){
 			changeState();
 			settingsPage();
@@ -143,7 +145,7 @@ public class PauseMenuBehaviour : MonoBehaviour {
 			}
 		}
 		
-		if(Input.GetKeyDown("b")){
+		if(Input.GetKeyDown("b") && (currentState == InGameState.Settings || currentState == InGameState.QuitConfirmation)){
 			currentState = InGameState.Paused;
 			settingsPage();
 		}
@@ -160,7 +162,7 @@ public class PauseMenuBehaviour : MonoBehaviour {
 	void changeState()
 	{
 		// Movement stops by disabling the CharacterController. Time scale is left untouched.
-		if(currentState == InGameState.InGame)
+		if(currentState == InGameState.InGame || currentState == InGameState.ShowLevelName)
 		{
 			currentState = InGameState.Paused;
 			characterCont.enabled = false;

@@ -97,7 +97,12 @@ public class MenuTests : Play {
 		Transform page = GameObject.Find("Main Camera").transform.Find("page");
 		Run(1);
 		Assert.Equal("Label \"Level 1\"", Drawn());
+		Run(1, "Pause");
 		Run(30);
+		Assert.Equal("Label \"Paused\", Button [Unpause], Button [Controls], Button [Quit]", Drawn());
+		Run(1, "Pause");
+		Run(30, "Horizontal=1");
+		Assert.True(player.transform.position.x > 2);
 		Assert.Equal("Label \"3x \", Texture lifePicture", Drawn());
 		Run(1, "Pause");
 		Assert.Equal("Label \"Paused\", Button [Unpause], Button [Controls], Button [Quit]", Drawn());
