@@ -49,13 +49,12 @@ public class ani_light : Animation_Basic {
 		x=4;
 		if(player.transform.FindChild("Spotlight").active){
 			x++;
-			if(Input.GetKeyDown("z")){
+			if(!first && Input.GetKeyDown("z")){
 				soundEngine.playLightsOn();
 			}
 		}
-		// With the spotlight on, pressing z after the first frame plays the sound twice in that
-		// frame.
-		if(!first && Input.GetKeyDown("z")){
+		// z after the first attached frame plays the sound once, whether the spotlight is on or off.
+		else if(!first && Input.GetKeyDown("z")){
 				soundEngine.playLightsOn();
 			}
 		first = false;
