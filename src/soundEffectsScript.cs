@@ -104,8 +104,9 @@ public class soundEffectsScript : MonoBehaviour {
 	}
 	
 	IEnumerator fadeWheelsUp(){
-		// Each 0.03 s step adds 0.04 pitch and 0.004 volume until pitch reaches 1.5.
-		while(soundEffects[6].pitch < 1.5f) {
+		// Each 0.03 s step adds 0.04 pitch and 0.004 volume until pitch reaches 1.5 or the speed
+		// leaves 6.
+		while(soundEffects[6].pitch < 1.5f && playerMove.runSpeed == 6) {
 			soundEffects[6].volume += .004f;
 			soundEffects[6].pitch += .04f;
             yield return new WaitForSeconds(0.03f);
@@ -113,8 +114,9 @@ public class soundEffectsScript : MonoBehaviour {
 	}
 	
 	IEnumerator fadeWheelsDown(){
-		// Each 0.03 s step removes 0.04 pitch and 0.004 volume until pitch is 0.9 or less.
-		while(soundEffects[6].pitch > .9f) {
+		// Each 0.03 s step removes 0.04 pitch and 0.004 volume until pitch is 0.9 or less or the
+		// speed is 6 again.
+		while(soundEffects[6].pitch > .9f && playerMove.runSpeed != 6) {
 			soundEffects[6].volume -= .004f;
 			soundEffects[6].pitch -= .04f;
             yield return new WaitForSeconds(0.03f);
