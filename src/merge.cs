@@ -36,11 +36,11 @@ public class merge : MonoBehaviour {
 	/// Locks abilities and removal for the given seconds so one key press does not trigger merge,
 	/// swap and remove in a row.
 	/// </summary>
-	IEnumerator WaitForSecond (float i) {
+	IEnumerator WaitForSecond (float seconds) {
 		component.activeHidden = false;
 		switching = true;   
 		playerMove.removing = true;
-		yield return new WaitForSeconds(i);
+		yield return new WaitForSeconds(seconds);
 		playerMove.removing = false;
 		switching = false;   
 		component.activeHidden = true;
