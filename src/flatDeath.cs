@@ -81,13 +81,13 @@ public class flatDeath : MonoBehaviour {
             // The slide target is the player's x or z plus distance, e.g. x 10 and distance 4 give
             // 14, reached over time seconds.
             if (axis == 'x')
-                iTween.MoveTo(plane.gameObject, iTween.Hash("x", base.gameObject.transform.position.x + distance,"name", "tween_x", "time", time,
+                iTween.MoveTo(plane.gameObject, iTween.Hash("x", gameObject.transform.position.x + distance,"name", "tween_x", "time", time,
                     "delay", 0.0f,
                     "onupdate", "myUpdateFunction",
                     "looptype", iTween.LoopType.none,
                     "easetype", "linear"));
             else if (axis == 'z')
-                iTween.MoveTo(plane.gameObject, iTween.Hash("z", base.gameObject.transform.position.z + distance, "name", "tween_z", "time", time,
+                iTween.MoveTo(plane.gameObject, iTween.Hash("z", gameObject.transform.position.z + distance, "name", "tween_z", "time", time,
                     "delay", 0.0f,
                     "onupdate", "myUpdateFunction",
                     "looptype", iTween.LoopType.none,
@@ -105,7 +105,7 @@ public class flatDeath : MonoBehaviour {
         {
             int i = 0;
             foreach (Transform plane in planes) {
-                Debug.Log("parent->" + (Transform)originalTransforms[i]);
+                Debug.Log("parent->" + originalTransforms[i]);
                 plane.parent = (Transform)originalTransforms[i++];
             }
             i = 0;

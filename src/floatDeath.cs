@@ -107,7 +107,7 @@ public class floatDeath : MonoBehaviour
         int i = 0;
         foreach (Transform plane in planes)
         {
-            Debug.Log("parent->" + (Transform)originalTransforms[i]);
+            Debug.Log("parent->" + originalTransforms[i]);
             plane.parent = (Transform)originalTransforms[i++];
         }
         i = 0;

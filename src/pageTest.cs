@@ -75,7 +75,7 @@ public class pageTest : MonoBehaviour {
     }
 
     IEnumerator waitASec() {
-        yield return new WaitForSeconds(turnTime* (float)1.1);
+        yield return new WaitForSeconds(turnTime * 1.1f);
         pause = false;
     }
 

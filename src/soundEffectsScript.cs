@@ -133,13 +133,13 @@ public class soundEffectsScript : MonoBehaviour {
 		// Starts at a random whole second 0 to 8, then jumps 1 to 7 seconds ahead every 0.11 to
 		// 0.12 s, wrapping modulo 10.
 		int t = Random.Range(0,9);
-		soundEffects[3].time = (float)t;
+		soundEffects[3].time = t;
 		soundEffects[3].Play();
 		yield return new WaitForSeconds(Random.Range(.11f,.12f));
 		while(!stop_running_loop) {
 			t += Random.Range(1,8);
 			t %= 10;
-			soundEffects[3].time = (float)t;
+			soundEffects[3].time = t;
         	yield return new WaitForSeconds(Random.Range(.11f,.12f));
 		}
 		// The clip keeps playing 0.8 s after stopping and is cut only if no new walk started
