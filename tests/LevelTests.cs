@@ -20,7 +20,7 @@ public class LevelTests : Play {
 	}
 
 	[Fact]
-	public void J12_FlamesArmTheKillZoneWhichRespawnsOnEntryAndWhenArmedInside () {
+	public void FlamesArmTheKillZoneWhichRespawnsOnEntryAndWhenArmedInside () {
 		GameObject flame = Scenes.Make("Flame", 22.5f, 0.5f);
 		flame.AddComponent<ParticleEmitter>().emit = false;
 		flame.AddComponent<AudioSource>();
@@ -50,7 +50,7 @@ public class LevelTests : Play {
 	}
 
 	[Fact]
-	public void J12_GroupCyclesItsEmittersAndSounds () {
+	public void GroupCyclesItsEmittersAndSounds () {
 		GameObject group = Scenes.Make("Group", 30, 0.5f);
 		ParticleEmitter[] jets = { Emitter("Jet 1", group), Emitter("Jet 2", group) };
 		AudioSource hiss = group.AddComponent<AudioSource>();
@@ -72,7 +72,7 @@ public class LevelTests : Play {
 	}
 
 	[Fact]
-	public void J13_TheCrusherFlattensThePlanesSlidesThemAndRestores () {
+	public void TheCrusherFlattensThePlanesSlidesThemAndRestores () {
 		flatKiller crusher = Zone("Crusher", 22.5f).AddComponent<flatKiller>();
 		crusher.pl = player;
 		crusher.y_value = 0.01f;
@@ -99,7 +99,7 @@ public class LevelTests : Play {
 	}
 
 	[Fact]
-	public void J14_TheFloatKillerScattersThePlanesAndRestoresThem () {
+	public void TheFloatKillerScattersThePlanesAndRestoresThem () {
 		floatKiller killer = Zone("Float", 22.5f).AddComponent<floatKiller>();
 		killer.pl = player;
 		Transform head = player.transform.Find("PlayerPlane"), cords = player.transform.Find("Cords");
@@ -133,7 +133,7 @@ public class LevelTests : Play {
 	}
 
 	[Fact]
-	public void J15_ActivateDeactivateEnableAnimateWithSourceAndCount () {
+	public void ActivateDeactivateEnableAnimateWithSourceAndCount () {
 		GameObject lamp = Far("Lamp", false), door = Far("Door"), gated = Far("Gated", false), counted = Far("Counted", false);
 		Light bulb = Far("Bulb").AddComponent<Light>();
 		bulb.enabled = false;
@@ -160,7 +160,7 @@ public class LevelTests : Play {
 	}
 
 	[Fact]
-	public void J15_StayOnReverseStayOnCheckpointAndJump () {
+	public void StayOnReverseStayOnCheckpointAndJump () {
 		GameObject shown = Far("Shown", false), hidden = Far("Hidden");
 		Trigger(22.5f, trigger.Mode.StayOn, shown);
 		Trigger(24.5f, trigger.Mode.ReverseStayOn, hidden).repeatTrigger = true;
@@ -185,7 +185,7 @@ public class LevelTests : Play {
 	}
 
 	[Fact]
-	public void J15_ReplicateDestroyAndNextLevel () {
+	public void ReplicateDestroyAndNextLevel () {
 		GameObject prefab = Far("Prefab"), marker = Scenes.Make("Marker", 50, 5), doomed = Far("Doomed");
 		prefab.AddComponent<Light>();
 		Trigger(22.5f, trigger.Mode.Replicate, marker).source = prefab;
@@ -210,7 +210,7 @@ public class LevelTests : Play {
 	}
 
 	[Fact]
-	public void J16_OnlyTheJetpackHitboxStopsTheGasAndLavaAndWaterfallFollowTheirEvents () {
+	public void OnlyTheJetpackHitboxStopsTheGasAndLavaAndWaterfallFollowTheirEvents () {
 		GameObject gas = Far("Gas"), fire = Far("Fire", false);
 		gas.AddComponent<ParticleEmitter>();
 		gasTrigger valve = Zone("Gas Zone", 22.5f).AddComponent<gasTrigger>();
@@ -254,7 +254,7 @@ public class LevelTests : Play {
 	}
 
 	[Fact]
-	public void J17_SolidBodiesPressTheButtonAndHoldTheDoor () {
+	public void SolidBodiesPressTheButtonAndHoldTheDoor () {
 		Animation press = Far("Press").AddComponent<Animation>(), door = Far("Door").AddComponent<Animation>();
 		buttonAnimation button = Zone("Button", 22.5f).AddComponent<buttonAnimation>();
 		button.target = press.gameObject;
@@ -280,7 +280,7 @@ public class LevelTests : Play {
 	}
 
 	[Fact]
-	public void J18_CylinderPingPongsCubeFollowsHorizontalAndLampLoops () {
+	public void CylinderPingPongsCubeFollowsHorizontalAndLampLoops () {
 		GameObject cylinder = Scenes.Make("Cylinder", 40, 0);
 		cylinder.AddComponent<AudioSource>();
 		cylinder.AddComponent<moveCylinder>().in_between = 1;
@@ -303,7 +303,7 @@ public class LevelTests : Play {
 	}
 
 	[Fact]
-	public void J19_TheTriggersArmTheBallCrashAndTheMeltedCan () {
+	public void TheTriggersArmTheBallCrashAndTheMeltedCan () {
 		GameObject track = Far("Track");
 		ParticleEmitter explosion = Emitter("Small explosion", track);
 		explosion.emit = false;

@@ -5,7 +5,7 @@ public class MenuTests : Play {
 	const string Contents = "Texture contents, Label \"Table of Contents\", Button [How to Use This Manual], Button [Resume], Button [New Game], Button [Hat Collection], Button [Options], Button [Quit]";
 
 	[Fact]
-	public void J20_TheBookOpensItsContentsAndEachChapter () {
+	public void TheBookOpensItsContentsAndEachChapter () {
 		Level(0);
 		Run(1);
 		Assert.Equal("Texture frontCover", Drawn());
@@ -33,7 +33,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void J21_NumberKeysLoadTheirLevelsAndEscapeQuits () {
+	public void NumberKeysLoadTheirLevelsAndEscapeQuits () {
 		for (int level = 1; level <= 4; level++) {
 			Level(0);
 			Run(1);
@@ -52,7 +52,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void J22_PagesTurnOneAtATimeWithinTheStackAndSkim () {
+	public void PagesTurnOneAtATimeWithinTheStackAndSkim () {
 		pageTest stack = new GameObject("Stack").AddComponent<pageTest>();
 		Run(1, "Horizontal=1");
 		Run(30, "Horizontal=1");
@@ -92,7 +92,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void J23_PauseMenuShowsTheLevelThenLivesAndItsStates () {
+	public void PauseMenuShowsTheLevelThenLivesAndItsStates () {
 		Level();
 		Transform page = GameObject.Find("Main Camera").transform.Find("page");
 		Run(1);
@@ -130,7 +130,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void J24_TheQuitOptionQuitsAndTheOthersDoNot () {
+	public void TheQuitOptionQuitsAndTheOthersDoNot () {
 		OptionBehavior manual = new GameObject("Manual").AddComponent<OptionBehavior>();
 		OptionBehavior quit = new GameObject("Quit").AddComponent<OptionBehavior>();
 		quit.option = OptionBehavior.GameOption.Quit;
@@ -142,7 +142,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void J26_TextIsTintedAndFadesStepByStepAndWraps () {
+	public void TextIsTintedAndFadesStepByStepAndWraps () {
 		GameObject tinted = new GameObject("Title");
 		tinted.AddComponent<MeshRenderer>();
 		tinted.AddComponent<TextColor>().color = Color.red;

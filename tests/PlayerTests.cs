@@ -3,7 +3,7 @@ using Xunit;
 
 public class PlayerTests : Play {
 	[Fact]
-	public void J1_HorizontalWalksAtMoveSpeedOnTheGroundAndTurnsTheSpotlight () {
+	public void HorizontalWalksAtMoveSpeedOnTheGroundAndTurnsTheSpotlight () {
 		Level();
 		player.transform.position = new Vector3(0, 3, 0);
 		Run(30);
@@ -19,7 +19,7 @@ public class PlayerTests : Play {
 	}
 
 	[Fact]
-	public void J2_PauseStopsAndResumesAndRestartReloadsTheLevel () {
+	public void PauseStopsAndResumesAndRestartReloadsTheLevel () {
 		Level();
 		Run(31);
 		Run(1, "Pause");
@@ -40,7 +40,7 @@ public class PlayerTests : Play {
 	}
 
 	[Fact]
-	public void J3_EverySecondRespawnCostsALifeFadesRedAndTheLastReloads () {
+	public void EverySecondRespawnCostsALifeFadesRedAndTheLastReloads () {
 		Level();
 		Run(45);
 		WalkTo(2);
@@ -63,7 +63,7 @@ public class PlayerTests : Play {
 	}
 
 	[Fact]
-	public void J4_PartsMergeSwitchAndComeOffWithMusicAndSounds () {
+	public void PartsMergeSwitchAndComeOffWithMusicAndSounds () {
 		Level();
 		Run(31);
 		musicScript music = Find<musicScript>("Music");
@@ -95,7 +95,7 @@ public class PlayerTests : Play {
 	}
 
 	[Fact]
-	public void J5_JumpLegsWheelsAndJetpack () {
+	public void JumpLegsWheelsAndJetpack () {
 		Level();
 		Run(31);
 		Attach(-3, -1);
@@ -127,7 +127,7 @@ public class PlayerTests : Play {
 	}
 
 	[Fact]
-	public void J6_ArmsCarryLightsToggleAndTheDrillBreaksTheWall () {
+	public void ArmsCarryLightsToggleAndTheDrillBreaksTheWall () {
 		Level();
 		Run(31);
 		Attach(3, 1);
@@ -166,7 +166,7 @@ public class PlayerTests : Play {
 	}
 
 	[Fact]
-	public void J7_TheSourceEnteringHidesThePropAndItComesBack () {
+	public void TheSourceEnteringHidesThePropAndItComesBack () {
 		Level();
 		Run(1);
 		GameObject wall = GameObject.Find("Wall");
@@ -189,7 +189,7 @@ public class PlayerTests : Play {
 	}
 
 	[Fact]
-	public void J8_CamerasFollowCycleAndFadeIn () {
+	public void CamerasFollowCycleAndFadeIn () {
 		Level();
 		Transform view = GameObject.Find("Main Camera").transform;
 		GameObject old = new GameObject("Old Camera");
@@ -223,7 +223,7 @@ public class PlayerTests : Play {
 	}
 
 	[Fact]
-	public void J9_HeadCordsAndLegSpritesFollowFacingAndState () {
+	public void HeadCordsAndLegSpritesFollowFacingAndState () {
 		Level();
 		Component head = Find<ani_head>("PlayerPlane"), cords = Find<ani_chords>("Cords");
 		Run(31);
@@ -258,7 +258,7 @@ public class PlayerTests : Play {
 	}
 
 	[Fact]
-	public void J9_TorsoSpritesShowCarryingTheLampAndTheDrillSpin () {
+	public void TorsoSpritesShowCarryingTheLampAndTheDrillSpin () {
 		Level();
 		Run(31);
 		Attach(3, 1);
@@ -288,7 +288,7 @@ public class PlayerTests : Play {
 	}
 
 	[Fact]
-	public void J9_TestiBrowsesTheSheetAndTheHatTurns () {
+	public void TestiBrowsesTheSheetAndTheHatTurns () {
 		Level();
 		GameObject sheet = new GameObject("Sheet");
 		sheet.AddComponent<MeshRenderer>();
@@ -322,7 +322,7 @@ public class PlayerTests : Play {
 	}
 
 	[Fact]
-	public void J10_OtherLevelsMusicFadesALayerInForItsPartAndMutes () {
+	public void OtherLevelsMusicFadesALayerInForItsPartAndMutes () {
 		Level();
 		GameObject music = GameObject.Find("Music");
 		musicScript_02 second = music.AddComponent<musicScript_02>();
@@ -349,7 +349,7 @@ public class PlayerTests : Play {
 	}
 
 	[Fact]
-	public void J11_WalkingJetAndWheelLoops () {
+	public void WalkingJetAndWheelLoops () {
 		Level();
 		Run(31);
 		AudioSource[] effects = Find<soundEffectsScript>("SoundEffects").soundEffects;
@@ -376,7 +376,7 @@ public class PlayerTests : Play {
 	}
 
 	[Fact]
-	public void J11_DrillAndLightSoundsAndMute () {
+	public void DrillAndLightSoundsAndMute () {
 		Level();
 		Run(31);
 		soundEffectsScript sounds = Find<soundEffectsScript>("SoundEffects");
